@@ -25,6 +25,26 @@ namespace ConsoleApplication1.My
     }
 }
 
+namespace ConsoleApplication1.My
+{
+    [Microsoft.VisualBasic.HideModuleName]
+    [System.CodeDom.Compiler.GeneratedCode("MyTemplate", "8.0.0.0")]
+    [Microsoft.VisualBasic.CompilerServices.StandardModule]
+    internal sealed class MyProject
+    {
+        private static readonly MyComputer objComputer = new MyComputer();
+
+        internal static MyComputer Computer
+        {
+            [System.Diagnostics.DebuggerHidden]
+            get
+            {
+                return objComputer;
+            }
+        }
+    }
+}
+
 namespace ConsoleApplication1
 {
     [Microsoft.VisualBasic.CompilerServices.StandardModule]
