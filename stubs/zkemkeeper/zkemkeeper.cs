@@ -78,25 +78,35 @@ namespace zkemkeeper
 
         public bool SSR_GetAllUserInfo(int iMachineNumber, out string strEnrollNo, out string strName, out string strPassword, out int iPrivilege, out bool bEnabled)
         {
-            bool bFound = iUser < lstUsers.Count;
-            string[] astrUser = bFound ? lstUsers[iUser++] : new string[] { "", "", "", "0", "0" };
+            strEnrollNo = strName = strPassword = "";
+            iPrivilege = 0;
+            bEnabled = false;
+            if (iUser >= lstUsers.Count)
+            {
+                return false;
+            }
+            string[] astrUser = lstUsers[iUser++];
             strEnrollNo = astrUser[0];
             strName = astrUser[1];
             strPassword = astrUser[2];
             iPrivilege = System.Convert.ToInt32(astrUser[3]);
             bEnabled = astrUser[4] == "1";
-            return bFound;
+            return true;
         }
 
         public bool GetUserTmpExStr(int iMachineNumber, string strEnrollNo, int iFingerIndex, out int iFlag, out string strTmpData, out int iTmpLength)
         {
             string[] astrTmpl = lstTemplates.Find(a => a[0] == strEnrollNo && a[1] == System.Convert.ToString(iFingerIndex));
-            bool bFound = astrTmpl != null;
-            astrTmpl = astrTmpl ?? new string[] { "", "", "0", "" };
+            iFlag = iTmpLength = 0;
+            strTmpData = "";
+            if (astrTmpl == null)
+            {
+                return false;
+            }
             iFlag = System.Convert.ToInt32(astrTmpl[2]);
             strTmpData = astrTmpl[3];
             iTmpLength = System.Convert.FromBase64String(strTmpData).Length;
-            return bFound;
+            return true;
         }
 
         public bool GetLastError(ref int iErrorCode)
