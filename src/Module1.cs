@@ -80,7 +80,7 @@ namespace ConsoleApplication1
                     iPort = System.Convert.ToInt32(strIP.Substring(checked(iColon + 1)));
                     strIP = strIP.Substring(0, iColon);
                 }
-                if (((zkemkeeper.IZKEM)axCZKEM1).Connect_Net(strIP, iPort))
+                if (axCZKEM1.Connect_Net(strIP, iPort))
                 {
                     objWriter = ConsoleApplication1.My.MyProject.Computer.FileSystem.OpenTextFileWriter("userinfo.dat", false);
 
@@ -89,10 +89,10 @@ namespace ConsoleApplication1
                     System.Xml.XmlElement Root = objXML.CreateElement("root");
                     ((System.Xml.XmlDocument)objXML).AppendChild((System.Xml.XmlNode)Root);
 
-                    ((zkemkeeper.IZKEM)axCZKEM1).EnableDevice(iMachineNumber, false);
-                    ((zkemkeeper.IZKEM)axCZKEM1).ReadAllUserID(iMachineNumber);
-                    ((zkemkeeper.IZKEM)axCZKEM1).ReadAllTemplate(iMachineNumber);
-                    while (((zkemkeeper.IZKEM)axCZKEM1).SSR_GetAllUserInfo(iMachineNumber, out strEnrollNo, out strName, out strPassword, out iPrivilege, out bEnabled))
+                    axCZKEM1.EnableDevice(iMachineNumber, false);
+                    axCZKEM1.ReadAllUserID(iMachineNumber);
+                    axCZKEM1.ReadAllTemplate(iMachineNumber);
+                    while (axCZKEM1.SSR_GetAllUserInfo(iMachineNumber, out strEnrollNo, out strName, out strPassword, out iPrivilege, out bEnabled))
                     {
                         objUserElement = ((System.Xml.XmlDocument)objXML).CreateElement("row");
                         ((System.Xml.XmlElement)objUserElement).SetAttribute("enroll_number", strEnrollNo);
@@ -103,7 +103,7 @@ namespace ConsoleApplication1
                         // For Each fingers of user
                         for (iIndex = 0; iIndex <= 9; iIndex++)
                         {
-                            if (((zkemkeeper.IZKEM)axCZKEM1).GetUserTmpExStr(iMachineNumber, strEnrollNo, iIndex, out iFlag, out strTmpData, out iTmpLength))
+                            if (axCZKEM1.GetUserTmpExStr(iMachineNumber, strEnrollNo, iIndex, out iFlag, out strTmpData, out iTmpLength))
                             {
                                 System.Xml.XmlElement objTmplElement = ((System.Xml.XmlDocument)objXML).CreateElement("row");
                                 ((System.Xml.XmlElement)objTmplElement).SetAttribute("finger_index", System.Convert.ToString(iIndex));
@@ -117,12 +117,12 @@ namespace ConsoleApplication1
                         objWriter.WriteLine(((System.Xml.XmlNode)objUserElement).OuterXml);
                     }
                     objWriter.Close();
-                    ((zkemkeeper.IZKEM)axCZKEM1).EnableDevice(iMachineNumber, true);
-                    ((zkemkeeper.IZKEM)axCZKEM1).Disconnect();
+                    axCZKEM1.EnableDevice(iMachineNumber, true);
+                    axCZKEM1.Disconnect();
                 }
                 else
                 {
-                    ((zkemkeeper.IZKEM)axCZKEM1).GetLastError(ref bVal);
+                    axCZKEM1.GetLastError(ref bVal);
                     System.Console.WriteLine("Unable to connect the device, ErrorCode=" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(bVal));
                 }
             }
