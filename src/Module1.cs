@@ -55,7 +55,7 @@ namespace ConsoleApplication1
         {
             zkemkeeper.CZKEM axCZKEM1;
             int iIndex;
-            int bVal = 0;
+            int iErrorCode = 0;
             int iPort = 4370;
             string strIP;
             string strEnrollNo = "";
@@ -122,8 +122,8 @@ namespace ConsoleApplication1
                 }
                 else
                 {
-                    axCZKEM1.GetLastError(ref bVal);
-                    System.Console.WriteLine("Unable to connect the device, ErrorCode=" + Microsoft.VisualBasic.CompilerServices.Conversions.ToString(bVal));
+                    axCZKEM1.GetLastError(ref iErrorCode);
+                    System.Console.WriteLine("Unable to connect the device, ErrorCode=" + iErrorCode);
                 }
             }
             else
