@@ -77,7 +77,7 @@ namespace ConsoleApplication1
                 int iColon = strIP.IndexOf(":");
                 if (iColon > -1)
                 {
-                    iPort = System.Convert.ToInt32(strIP.Substring(checked(iColon + 1)));
+                    iPort = System.Convert.ToInt32(strIP.Substring(iColon + 1));
                     strIP = strIP.Substring(0, iColon);
                 }
                 if (axCZKEM1.Connect_Net(strIP, iPort))
